@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+
+[Serializable]
+public class gezegen_donmesi : UnityEngine.MonoBehaviour
+{
+    public float hiz;
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Turns the object around its y axis at hiz degrees per second, whatever the frame rate; at
+	/// hiz 30, a 0.5 s frame adds 15 degrees.
+	/// </summary>
+	public virtual void Update()
+	{
+		float d = gameObject.transform.eulerAngles.y + 1 * Time.deltaTime * hiz;
+		Vector3 f = gameObject.transform.eulerAngles;
+		float y;
+		f.y = y = d;
+		gameObject.transform.eulerAngles = f;
+	}
+	public virtual void Main()
+	{
+	}
+}
