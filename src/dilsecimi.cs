@@ -13,8 +13,7 @@ public class dilsecimi : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool d = true;
-		if (PlayerPrefs.HasKey("DilAyari") == d)
+		if (PlayerPrefs.HasKey("DilAyari"))
 		{
 			kapatilacak.SetActive(true);
 			Application.LoadLevel("AnaMenu");
