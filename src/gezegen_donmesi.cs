@@ -17,11 +17,9 @@ public class gezegen_donmesi : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		float d = gameObject.transform.eulerAngles.y + 1 * Time.deltaTime * hiz;
-		Vector3 f = gameObject.transform.eulerAngles;
-		float y;
-		f.y = y = d;
-		gameObject.transform.eulerAngles = f;
+		Vector3 acilar = gameObject.transform.eulerAngles;
+		acilar.y += Time.deltaTime * hiz;
+		gameObject.transform.eulerAngles = acilar;
 	}
 	public virtual void Main()
 	{
