@@ -16,8 +16,8 @@ public class ARKACAMYAZI : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		gostermelik_arkacam.text = PlayerPrefs.GetString("ArkaCam").ToString();
-		gostermelik_arkacam2.text = PlayerPrefs.GetString("ArkaCam").ToString();
+		gostermelik_arkacam.text = PlayerPrefs.GetString("ArkaCam");
+		gostermelik_arkacam2.text = PlayerPrefs.GetString("ArkaCam");
 	}
 
 	public virtual void Baslatma()

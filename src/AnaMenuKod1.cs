@@ -85,7 +85,7 @@ public class AnaMenuKod1 : UnityEngine.MonoBehaviour
 	{
 		// A missing "kullaniciadi" key gives an empty string, so the name label is blank until a
 		// name is saved.
-		OyuncuAdiGoster.text = PlayerPrefs.GetString("kullaniciadi").ToString();
+		OyuncuAdiGoster.text = PlayerPrefs.GetString("kullaniciadi");
 		if (PlayerPrefs.GetInt("grafikayari") == 1)
 		{
 			YuksekSecili.SetActive(false);

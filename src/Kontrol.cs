@@ -78,7 +78,7 @@ public class Kontrol : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		OyuncuAdiGoster.text = PlayerPrefs.GetString("kullaniciadi").ToString();
+		OyuncuAdiGoster.text = PlayerPrefs.GetString("kullaniciadi");
 		if (PlayerPrefs.GetInt("grafikayari") == 1)
 		{
 			YuksekSecili.SetActive(false);
